@@ -9,7 +9,7 @@ public class AdsManager : MonoBehaviour
     #endregion
     #region Private Declearations
     private InterstitialAd interstitial;
-    private BannerView bannerView;
+    private static BannerView bannerView;
     private string adMobBannerID = "ca-app-pub-0000000000000000/0000000000";
     private string adMobInterstitialID = "ca-app-pub-0000000000000000/1111111111";
     #endregion
@@ -21,7 +21,7 @@ public class AdsManager : MonoBehaviour
     }
     void Start()
     {
-        // The interstitial is requested once here. ShowAdMobIntertitial needs this to have run,
+        // The interstitial is requested here. ShowAdMobIntertitial needs this to have run,
         // because interstitial is null before it.
         LoadAdMobIntertitial();
 
@@ -45,6 +45,7 @@ public class AdsManager : MonoBehaviour
     public void ShowAdMobIntertitial()
     {
         interstitial.Show();
+        RequestInterstitial();
 
     }
     private void RequestBanner()
@@ -52,6 +53,7 @@ public class AdsManager : MonoBehaviour
 
         string adUnitId = adMobBannerID;
 
+        bannerView?.Destroy();
         // Each call builds a new banner pinned to the top of the screen.
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 

@@ -44,7 +44,7 @@ public class GameManager : MonoBehaviour
 
     public void MissionComplete()
     {
-        PlayerPrefs.SetInt("LevelCompleted", Application.loadedLevel);
+        PlayerPrefs.SetInt("LevelCompleted", System.Math.Max(Application.loadedLevel, PlayerPrefs.GetInt("LevelCompleted", 0)));
         completeDialog.SetActive(true);
         ShowAds();
     }

@@ -8,8 +8,8 @@ public class LevelSelection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         UpdateMenu();
-        // The saved value indexes levels directly, so it must stay below levels.Length.
-        levels[PlayerPrefs.GetInt("LevelCompleted", 0)].gameObject.GetComponent<Image>().color = Color.green;
+        // After the last level, the last button is marked.
+        levels[System.Math.Min(PlayerPrefs.GetInt("LevelCompleted", 0), levels.Length - 1)].gameObject.GetComponent<Image>().color = Color.green;
 	}
 	
     void UpdateMenu()

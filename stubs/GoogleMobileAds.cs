@@ -22,15 +22,18 @@ public class BannerView
 	public BannerView(string adUnitId, AdSize size, AdPosition position) => ad = adUnitId + " at " + position;
 
 	public void LoadAd(AdRequest request) => Console.WriteLine("AdMob banner " + ad + " loaded");
+
+	public void Destroy() => Console.WriteLine("AdMob banner " + ad + " destroyed");
 }
 
 public class InterstitialAd
 {
 	string adUnitId;
+	int shows;
 
 	public InterstitialAd(string adUnitId) => this.adUnitId = adUnitId;
 
 	public void LoadAd(AdRequest request) => Console.WriteLine("AdMob interstitial " + adUnitId + " loaded");
 
-	public void Show() => Console.WriteLine("AdMob interstitial " + adUnitId + " shown");
+	public void Show() => Console.WriteLine("AdMob interstitial " + adUnitId + (shows++ == 0 ? " shown" : " not loaded"));
 }

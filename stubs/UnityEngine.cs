@@ -52,7 +52,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		// The loaded scene's behaviours.
 		public static List<MonoBehaviour> scene = new();
 		static double scaledTime;
 		bool started;
@@ -60,7 +59,6 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) => invokes.Add((scaledTime + time, methodName));
 
-		// Each behaviour's Start if it has not run, its Update, then its Invokes that are due.
 		public static void RunFrame(float deltaTime)
 		{
 			scaledTime += deltaTime * Time.timeScale;
@@ -82,14 +80,7 @@ namespace UnityEngine
 
 		internal void Call(string methodName)
 		{
-			try
-			{
-				GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
-			}
-			catch (TargetInvocationException e)
-			{
-				Debug.Log(e.InnerException);
-			}
+			GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 		}
 	}
 

@@ -6,7 +6,6 @@ using UnityEngine.Advertisements;
 using Xunit;
 using static Example;
 
-// One test a job, played through the example's scenes and actions.
 public class Tests
 {
 	StringWriter output = new();
@@ -42,8 +41,11 @@ public class Tests
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.Equal("Target Left: 0/3, timeScale 1", Play("hit", "hit", "wait 1.9"));
 		Assert.Equal("Target Left: 0/3, complete, timeScale 1", Play("wait 0.1"));
-		Assert.Equal(1, PlayerPrefs.GetInt("LevelCompleted", 0));
 		Assert.Equal("Level1 open, Level2 open green, Level3 locked", Play("Quit"));
+		foreach (string level in "2 1 3".Split())
+		{
+			Assert.Equal("Level1 open, Level2 open, Level3 open green", Play("play " + level, "hit", "hit", "hit", "wait 2", "Quit"));
+		}
 	}
 
 	[Fact]
@@ -58,8 +60,8 @@ public class Tests
 	[Fact]
 	public void PauseHoldsTheOutcomeBackUntilResume()
 	{
-		Assert.Equal("Target Left: 0/3, pause, timeScale 0", Play("play 1", "hit", "hit", "hit", "Pause", "wait 5"));
-		Assert.Contains("interstitial ca-app-pub-0000000000000000/1111111111 shown", output.ToString());
+		Assert.Equal("Target Left: 0/3, pause, timeScale 0", Play("play 1", "Pause", "Resume", "hit", "hit", "hit", "Pause", "wait 5"));
+		Assert.Equal(2, output.ToString().Split(" shown").Length - 1);
 		Assert.Equal("Target Left: 0/3, complete, timeScale 1", Play("Resume", "wait 2"));
 	}
 
@@ -74,6 +76,7 @@ public class Tests
 		Play("Skip");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Contains("shown", output.ToString());
+		Assert.Contains("destroyed", output.ToString());
 		Play("Quit");
 		Assert.Equal(0, Application.loadedLevel);
 	}
@@ -88,6 +91,6 @@ public class Tests
 		Advertisement.ready = false;
 		game.ShowAds();
 		game.ShowAds();
-		Assert.Equal("AdMob Unity AdMob AdMob ", string.Join(" ", output.ToString().Split('\n').Select(l => l.Split(' ')[0])));
+		Assert.Equal("AdMob AdMob Unity AdMob AdMob AdMob AdMob ", string.Join(" ", output.ToString().Split('\n').Select(l => l.Split(' ')[0])));
 	}
 }
