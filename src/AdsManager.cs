@@ -51,11 +51,9 @@ public class AdsManager : MonoBehaviour
     private void RequestBanner()
     {
 
-        string adUnitId = adMobBannerID;
-
         bannerView?.Destroy();
         // Each call builds a new banner pinned to the top of the screen.
-        bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+        bannerView = new BannerView(adMobBannerID, AdSize.Banner, AdPosition.Top);
 
         AdRequest request = new AdRequest.Builder().Build();
 
@@ -66,9 +64,7 @@ public class AdsManager : MonoBehaviour
 
     void RequestInterstitial()
     {
-        string adUnitId = adMobInterstitialID;
-
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(adMobInterstitialID);
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
